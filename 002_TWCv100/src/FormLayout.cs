@@ -41,7 +41,7 @@ namespace TWCv1_0_0
         }
         public static RadioButton Radio(string name, string text)
         {
-            return new RadioButton { Name = name, Text = text, AutoSize = true };
+            return new RadioButton { Name = name, Text = text, Size = new Size(52, 20) };
         }
         /// <summary>
         /// Adds a group box for one setting, its radio buttons side by side.
