@@ -1,8 +1,13 @@
 /*
- * Stand-in for the modem lines of a serial port, for Mono's SerialPort on a pseudo-terminal.
- * Loaded with LD_PRELOAD, it lets the modem-line requests (TIOCMGET, TIOCMSET, TIOCMBIS,
- * TIOCMBIC) that a pseudo-terminal refuses with ENOTTY succeed, as on a serial port that has
- * no modem lines: TIOCMGET reports none. Every other request goes to the real ioctl.
+ * Stand-in for what a serial port has and a pseudo-terminal lacks, for Mono's SerialPort on a
+ * pseudo-terminal. Loaded with LD_PRELOAD, it
+ * - lets the modem-line requests (TIOCMGET, TIOCMSET, TIOCMBIS, TIOCMBIC) that a pseudo-terminal
+ *   refuses with ENOTTY succeed, as on a serial port that has no modem lines: TIOCMGET reports
+ *   none. Every other request goes to the real ioctl.
+ * - lets close() of a terminal wait a moment first, as a serial port's close waits until what was
+ *   written has gone out on the line. Without it, a program that writes, closes and at once
+ *   reopens its port at another speed and discards its output (as a baud-rate change does) may
+ *   discard or re-speed bytes the other side has not read yet.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -10,6 +15,7 @@
 #include <stdarg.h>
 #include <stddef.h>
 #include <sys/ioctl.h>
+#include <unistd.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -31,4 +37,15 @@ int ioctl(int fd, unsigned long request, ...)
         return 0;
     }
     return result;
+}
+
+int close(int fd)
+{
+    static int (*real_close)(int);
+
+    if (real_close == NULL)
+        real_close = (int (*)(int))dlsym(RTLD_NEXT, "close");
+    if (isatty(fd))
+        usleep(50000);
+    return real_close(fd);
 }
