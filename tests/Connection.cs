@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -51,10 +52,17 @@ namespace NdcuTests
         public bool Printed(string text)
         {
             for (int waited = 0; waited < 10000; waited += 20, Thread.Sleep(20))
-                lock (output)
-                    if (output.Any(line => line.Contains(text)))
-                        return true;
+                if (Count(text) > 0)
+                    return true;
             return false;
+        }
+        /// <summary>
+        /// How many lines of the unit's output so far hold the text.
+        /// </summary>
+        public int Count(string text)
+        {
+            lock (output)
+                return output.Count(line => line.Contains(text));
         }
         public override object InitializeLifetimeService()
         {
@@ -112,6 +120,14 @@ namespace NdcuTests
                 && Find<ComboBox>(form, "BRP1cbox").SelectedItem != null))
                 throw new TimeoutException("no settings form showed the unit's configuration");
             return form;
+        }
+        /// <summary>
+        /// Raises a control's event as the user's action would, through its protected On method.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
         }
         public static T Find<T>(Form form, string name) where T : Control
         {

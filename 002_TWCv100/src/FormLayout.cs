@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -31,17 +32,37 @@ namespace TWCv1_0_0
             return field;
         }
         /// <summary>
-        /// Adds a "Port n" row with a drop-down list of the baud rates the unit knows.
+        /// Adds a "Port n" row with a drop-down list of the baud rates the unit knows. A rate the
+        /// user chooses is sent with the command that send_command looks up for it.
         /// </summary>
-        public static ComboBox BaudRate(Control container, string name, int port, int x, int y)
+        public static ComboBox BaudRate(Control container, string name, int port, int x, int y, Func<string, string> send_command)
         {
             ComboBox rates = new ComboBox { Name = name, DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
             rates.Items.AddRange(baud_rates);
+            rates.SelectionChangeCommitted += (sender, e) => SerialPortTwc.SendData(send_command(Convert.ToString(rates.SelectedItem)));
             return Captioned(container, "Port " + port + " baud rate", rates, x, y, 120);
         }
-        public static RadioButton Radio(string name, string text)
+        /// <summary>
+        /// A radio button that sends its setting's command when the user clicks it. The program
+        /// checking it, when the unit reports, sends nothing.
+        /// </summary>
+        public static RadioButton Radio(string name, string text, string command)
         {
-            return new RadioButton { Name = name, Text = text, Size = new Size(52, 20) };
+            RadioButton radio = new RadioButton { Name = name, Text = text, Size = new Size(52, 20) };
+            radio.Click += (sender, e) => SerialPortTwc.SendData(command);
+            return radio;
+        }
+        /// <summary>
+        /// Adds the "Default settings" and "Reset" buttons.
+        /// </summary>
+        public static void Buttons(Control form, int x, int y)
+        {
+            Button defaults = new Button { Name = "Defaultbtn", Text = "Default settings", Location = new Point(x, y), Size = new Size(120, 25) };
+            defaults.Click += (sender, e) => SerialPortTwc.SetDefaultValues();
+            Button reset = new Button { Name = "Resetbtn", Text = "Reset", Location = new Point(x + 130, y), Size = new Size(120, 25) };
+            reset.Click += (sender, e) => SerialPortTwc.SendData(SerialPortTwc.Send_Command.RESET_UC);
+            form.Controls.Add(defaults);
+            form.Controls.Add(reset);
         }
         /// <summary>
         /// Adds a group box for one setting, its radio buttons side by side.

@@ -1,3 +1,5 @@
+using static TWCv1_0_0.SerialPortTwc;
+
 namespace TWCv1_0_0
 {
     partial class HW1_0_2Form
@@ -7,7 +9,7 @@ namespace TWCv1_0_0
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.MWBrbtn = FormLayout.Radio("MWBrbtn", "Both");
+            this.MWBrbtn = FormLayout.Radio("MWBrbtn", "Both", Send_Command.TRUE_MWB);
             this.MWBrbtn.Location = new System.Drawing.Point(120, 18);
             this.WindDatagbox.Controls.Add(this.MWBrbtn);
             this.Name = "HW1_0_2Form";

@@ -78,6 +78,27 @@ namespace TWCv1_0_0
         {
             set_filter_fields_enabled(false);
         }
+        private void Filtertbox_Leave(object sender, EventArgs e)
+        {
+            if (((TextBox)sender).Modified)
+                send_filter_field((TextBox)sender);
+        }
+        private void Filtertbox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                send_filter_field((TextBox)sender);
+            }
+        }
+        /// <summary>
+        /// Sends the field's FILTER_FIELD_N command with its text.
+        /// </summary>
+        private void send_filter_field(TextBox field)
+        {
+            field.Modified = false;
+            SerialPortTwc.SendData((string)field.Tag + field.Text + "*");
+        }
         private void set_filter_fields_enabled(bool enabled)
         {
             foreach (TextBox field in filter_fields)

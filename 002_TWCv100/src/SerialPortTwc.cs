@@ -71,6 +71,7 @@ namespace TWCv1_0_0
                     ComPort.StopBits = StopBits.One;
                     ComPort.Handshake = Handshake.None;
                     ComPort.Parity = Parity.None;
+                    ComPort.Encoding = System.Text.Encoding.GetEncoding("iso-8859-1");
 
                     ComPort.Open();
                 }
