@@ -54,6 +54,16 @@ static int port1_rate(void)
     return -1;
 }
 
+/* Prints the line and sends it with "\r\n"; the buffer has room for the two after length. */
+static void transmit(char *line, int length)
+{
+    printf("> %s\n", line);
+    fflush(stdout);
+    memcpy(line + length, "\r\n", 2);
+    if (write(master, line, length + 2) < 0)
+        perror("write");
+}
+
 /* Sends "$<text>*CC\r\n". */
 static void send_line(const char *format, ...)
 {
@@ -66,11 +76,7 @@ static void send_line(const char *format, ...)
     va_end(args);
     line[0] = '$';
     length += 1 + sprintf(line + length + 1, "*%02X", checksum(line + 1, length));
-    printf("> %s\n", line);
-    fflush(stdout);
-    memcpy(line + length, "\r\n", 2);
-    if (write(master, line, length + 2) < 0)
-        perror("write");
+    transmit(line, length);
 }
 
 static void report_configuration(void)
@@ -131,11 +137,7 @@ static void send_typed(char *typed)
 
     if (typed[0] == '$' && star != NULL && star[1] == '\0')
         length += sprintf(line + length, "%02X", checksum(typed + 1, star - typed - 1));
-    printf("> %s\n", line);
-    fflush(stdout);
-    memcpy(line + length, "\r\n", 2);
-    if (write(master, line, length + 2) < 0)
-        perror("write");
+    transmit(line, length);
 }
 
 /* Hands each whole line in the buffer, without its line end, to take; keeps the rest. */
