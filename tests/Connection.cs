@@ -104,22 +104,62 @@ namespace NdcuTests
             get { return (Unit)AppDomain.CurrentDomain.GetData("unit"); }
         }
         /// <summary>
-        /// Does what the user and the program do: starts the main form, types the unit's link
-        /// into the COM port box and presses Connect, then waits for the settings form to show
-        /// the unit's port-1 rate.
+        /// Starts the main form, as the program does, and the DataReceived poller.
         /// </summary>
-        public static Form Open()
+        public static MainForm Start()
         {
             MainForm main = new MainForm();
             main.Show();
             DataReceivedPoller.Start(typeof(SerialPortTwc).Assembly);
-            Find<ComboBox>(main, "COMPcbox").Text = Unit.Link;
+            return main;
+        }
+        /// <summary>
+        /// Types the link into the COM port box and presses Connect.
+        /// </summary>
+        public static void Connect(MainForm main, string link)
+        {
+            Find<ComboBox>(main, "COMPcbox").Text = link;
             Find<Button>(main, "Opentbtn").PerformClick();
+        }
+        /// <summary>
+        /// Does what the user and the program do: starts the main form, connects to the unit's
+        /// link, then waits for the settings form to show the unit's port-1 rate.
+        /// </summary>
+        public static Form Open()
+        {
+            MainForm main = Start();
+            Connect(main, Unit.Link);
+            return SettingsForm(main);
+        }
+        /// <summary>
+        /// Waits for the form other than the main one to show the unit's port-1 rate.
+        /// </summary>
+        public static Form SettingsForm(MainForm main)
+        {
             Form form = null;
             if (!Pump(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != main)) != null
                 && Find<ComboBox>(form, "BRP1cbox").SelectedItem != null))
                 throw new TimeoutException("no settings form showed the unit's configuration");
             return form;
+        }
+        /// <summary>
+        /// From now on closes each message box that shows, as a click on OK does, and adds its
+        /// text to the list returned.
+        /// </summary>
+        public static List<string> CloseMessageBoxes()
+        {
+            List<string> texts = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToArray())
+                {
+                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return texts;
         }
         /// <summary>
         /// Raises a control's event as the user's action would, through its protected On method.
@@ -134,11 +174,11 @@ namespace NdcuTests
             return (T)form.Controls.Find(name, true).Single();
         }
         /// <summary>
-        /// Runs the form's messages until done returns true, for 15 s at the most.
+        /// Runs the form's messages until done returns true, for 15 s or the time given at the most.
         /// </summary>
-        public static bool Pump(Func<bool> done)
+        public static bool Pump(Func<bool> done, int milliseconds = 15000)
         {
-            for (int waited = 0; waited < 15000; waited += 10, Thread.Sleep(10))
+            for (int waited = 0; waited < milliseconds; waited += 10, Thread.Sleep(10))
             {
                 Application.DoEvents();
                 if (done())

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.IO.Ports;
 using System.Windows.Forms;
 using TWCv1_0_0;
 using Xunit;
@@ -40,6 +44,78 @@ namespace NdcuTests
                 });
 
                 Assert.Equal(new[] { form_class, type + ", HW 1.0.2; SW 1.0.0" }, seen);
+            }
+        }
+
+        [Fact]
+        public void AtStartTheComPortBoxShowsTheFirstPortOrTheTerminalSaysThereIsNone()
+        {
+            string[] ports = SerialPort.GetPortNames();
+            Array.Sort(ports);
+            string[] seen = Connection.Run(null, () =>
+            {
+                MainForm main = Connection.Start();
+                ComboBox port = Connection.Find<ComboBox>(main, "COMPcbox");
+                Connection.Seen(port.Text, port.Items.Count, Connection.Find<TextBox>(main, "Terminaltbox").Text);
+            });
+
+            if (ports.Length == 0)
+                Assert.Equal(new[] { "", "0", "No COM port has been found! Please check/ install drivers and restart the application." }, seen);
+            else
+                Assert.Equal(new[] { ports[0], ports.Length.ToString(), "" }, seen);
+        }
+
+        [Fact]
+        public void APortThatCannotOpenOrAUnitNeverHeardShowsAMessageAndLeavesConnect()
+        {
+            using (Unit unit = new Unit("TWC", 230400))
+            {
+                string[] seen = Connection.Run(unit, () =>
+                {
+                    MainForm main = Connection.Start();
+                    Button button = Connection.Find<Button>(main, "Opentbtn");
+                    List<string> boxes = Connection.CloseMessageBoxes();
+                    Connection.Connect(main, Path.Combine(Path.GetTempPath(), "ndcu-nothing-here"));
+                    string no_port = boxes.Count + "/" + button.Text;
+
+                    Connection.Connect(main, Connection.Unit.Link);
+                    string searching = button.Text;
+                    Connection.Pump(() => boxes.Count == 2, 30000);
+                    Connection.Pump(() => button.Text == "Connect");
+                    Connection.Seen(no_port, searching, string.Join("|", boxes), button.Text);
+                });
+
+                Assert.Equal("1/Connect", seen[0]);
+                Assert.Equal("Disconnect", seen[1]);
+                Assert.EndsWith("|Connection failed. Please try again.", seen[2]);
+                Assert.Equal("Connect", seen[3]);
+            }
+        }
+
+        [Fact]
+        public void DisconnectDuringTheSearchStopsItAndConnectAgainFindsAnotherUnit()
+        {
+            using (Unit unit = new Unit("TWC", 230400))
+            {
+                string[] seen = Connection.Run(unit, () =>
+                {
+                    MainForm main = Connection.Start();
+                    Label connection = Connection.Find<Label>(main, "Connectionlbl");
+                    Button button = Connection.Find<Button>(main, "Opentbtn");
+                    Connection.Connect(main, Connection.Unit.Link);
+                    Connection.Pump(() => Connection.Unit.Count("not heard") > 1);
+                    button.PerformClick();
+                    Connection.Pump(() => connection.Text == "");
+                    string stopped = connection.Text + "/" + button.Text;
+
+                    using (Unit heard = new Unit("GSC", 9600))
+                    {
+                        Connection.Connect(main, heard.Link);
+                        Connection.Seen(stopped, Connection.SettingsForm(main).GetType().Name);
+                    }
+                });
+
+                Assert.Equal(new[] { "/Connect", "HW1_0_2aForm" }, seen);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -132,6 +133,36 @@ namespace NdcuTests
                 Assert.Equal(new[] { unset, "False/False", "True/False", unset, unset }, seen);
                 Assert.Equal(1, unit.Count("> $EXCNF,3,3,ABCDE*"));
                 Assert.Equal(2, unit.Count("> $EXCNF,3,3," + unset + "*"));
+            }
+        }
+
+        [Fact]
+        public void ResetSendsTheResetCommand()
+        {
+            using (Unit unit = new Unit("SGC", 9600))
+            {
+                Connection.Run(unit, () =>
+                {
+                    Connection.Find<Button>(Connection.Open(), "Resetbtn").PerformClick();
+                    Connection.Unit.Printed("< $EXCNF,255,0,0*48");
+                });
+
+                Assert.Equal(1, unit.Count("< $EXCNF,255,0,0*48"));
+            }
+        }
+
+        [Fact]
+        public void ClosingTheSettingsFormEndsTheProgram()
+        {
+            using (Unit unit = new Unit("MUX", 9600))
+            {
+                string[] seen = Connection.Run(unit, () =>
+                {
+                    Connection.Open().Close();
+                    Connection.Seen(Connection.Pump(() => Application.OpenForms.Count == 0), string.Join(",", Application.OpenForms.Cast<Form>().Select(form => form.Name)));
+                });
+
+                Assert.Equal(new[] { "True", "" }, seen);
             }
         }
     }
