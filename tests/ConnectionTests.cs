@@ -93,7 +93,7 @@ namespace NdcuTests
         }
 
         [Fact]
-        public void DisconnectDuringTheSearchStopsItAndConnectAgainFindsAnotherUnit()
+        public void DisconnectDuringTheSearchOrAfterAUnitWasFoundLetsConnectFindAnotherUnit()
         {
             using (Unit unit = new Unit("TWC", 230400))
             {
@@ -107,6 +107,13 @@ namespace NdcuTests
                     button.PerformClick();
                     Connection.Pump(() => connection.Text == "");
                     string stopped = connection.Text + "/" + button.Text;
+
+                    // Connect again finds a unit of a type with no form; after Disconnect, Connect searches anew.
+                    Connection.Connect(main, Connection.Unit.Link);
+                    Connection.Pump(() => connection.Text != "");
+                    Connection.Unit.Type("$EXCNF,2,1.0.2,XYZ,1.0.0*");
+                    Connection.Pump(() => Connection.Find<TextBox>(main, "Terminaltbox").Text.Contains("FOUND"));
+                    button.PerformClick();
 
                     using (Unit heard = new Unit("GSC", 9600))
                     {

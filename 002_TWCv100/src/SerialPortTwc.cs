@@ -54,8 +54,8 @@ namespace TWCv1_0_0
         public static bool Start(String com_port)
         {
             // The port, the timer and the DataReceived subscription are created only on the first
-            // call. Later calls only set ReinitSearchBaudRate, and the timer reopens the port on
-            // its next tick.
+            // call. Later calls set ReinitSearchBaudRate and restart the timer, which reopens the
+            // port on its next tick.
             if (start_timer)
             {
                 /// < Port configuration
@@ -100,12 +100,17 @@ namespace TWCv1_0_0
 
                 com_baud_rate_state = StateBaudRateSearch.SearchBaudRate;
 
-                // The timer is never recreated. A second Start reuses it, which is why the reinit
-                // path must rely on the timer still running.
+                // The timer is never recreated. A second Start reuses it and enables it again,
+                // since a found rate disables it.
                 start_timer = false;
             }
             else
+            {
                 com_baud_rate_state = StateBaudRateSearch.ReinitSearchBaudRate;
+                // A rate found earlier stopped the timer and the rate search; both start again.
+                TimerFoundBaudRate.Enabled = true;
+                found_baud_rate = false;
+            }
                         
             // Storing the port name here lets the timer's reinit branch reopen the port the user
             // picked most recently.
@@ -171,7 +176,7 @@ namespace TWCv1_0_0
         /// </summary>
         public static void StartTWC(String HWv, String Swname, String SWv) 
         {            
-            // Names other than TWC, GSC, MUX and SGC open no form. The main form is still hidden,
+            // Names other than TWC, GSC, MUX and SGC open no form. The main form then stays shown,
             // and SendData finds no form to echo to.
             if (Swname.Equals("TWC"))
             {
@@ -201,7 +206,8 @@ namespace TWCv1_0_0
                 HW1_0_2cformob.Show();
                 main_form_closed = true;
             }
-            MainForm._MainForm.Hide();
+            if (main_form_closed)
+                MainForm._MainForm.Hide();
             // CMD to read the NDCU settings
             SendData(Send_Command.READ_EEPROM_CONF);
         }
@@ -399,7 +405,7 @@ namespace TWCv1_0_0
 
                     // The handshake reply is taken as exactly four comma-separated fields;
                     // words[0] is skipped. With any other count, ver, form_name and hw_ver stay
-                    // empty, and StartTWC opens no form but still hides the main form.
+                    // empty, and StartTWC opens no form and leaves the main form shown.
                     if (words.Length - 1 == 3)
                     {
                         ver = words[1];
