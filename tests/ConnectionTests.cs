@@ -108,9 +108,14 @@ namespace NdcuTests
                     Connection.Pump(() => connection.Text == "");
                     string stopped = connection.Text + "/" + button.Text;
 
-                    // Connect again finds a unit of a type with no form; after Disconnect, Connect searches anew.
+                    // Connect again, then Disconnect and Connect at once, finds a unit of a type with no
+                    // form; after Disconnect, Connect searches anew.
                     Connection.Connect(main, Connection.Unit.Link);
                     Connection.Pump(() => connection.Text != "");
+                    button.PerformClick();
+                    Connection.Connect(main, Connection.Unit.Link);
+                    int tries = Connection.Unit.Count("not heard");
+                    Connection.Pump(() => Connection.Unit.Count("not heard") > tries + 1);
                     Connection.Unit.Type("$EXCNF,2,1.0.2,XYZ,1.0.0*");
                     Connection.Pump(() => Connection.Find<TextBox>(main, "Terminaltbox").Text.Contains("FOUND"));
                     button.PerformClick();

@@ -106,6 +106,14 @@ namespace TWCv1_0_0
             }
             else
             {
+                // A stop that the timer has not carried out yet leaves the port open, where the
+                // reinit branch never acts. It is closed here, as the stop branch does, before the
+                // reinit state lets the timer reopen it.
+                if (ComPort.IsOpen)
+                {
+                    ComPort.DataReceived -= new SerialDataReceivedEventHandler(ReceiveData);
+                    ComPort.Close();
+                }
                 com_baud_rate_state = StateBaudRateSearch.ReinitSearchBaudRate;
                 // A rate found earlier stopped the timer and the rate search; both start again.
                 TimerFoundBaudRate.Enabled = true;
