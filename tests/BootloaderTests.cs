@@ -11,7 +11,7 @@ namespace NdcuTests
         {
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, new byte[1234]);
-            ProcessStartInfo start = new ProcessStartInfo("mono", "001_Libraries/example/bin/Debug/net48/BootloaderExample.exe 3 115200 TWC " + file)
+            ProcessStartInfo start = new ProcessStartInfo("mono", "BootloaderExample/bin/Debug/net48/BootloaderExample.exe 3 115200 TWC " + file)
             {
                 UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Unit.Root,
             };
