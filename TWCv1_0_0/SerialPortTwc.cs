@@ -14,8 +14,8 @@ namespace TWCv1_0_0
 
         private enum StateBaudRateSearch { SearchBaudRate, ReinitSearchBaudRate, StopSearchBaudRate };
         /// <summary>
-        /// The search order starts at 4800 and tries 2400 last. baud_rate indexes into this array,
-        /// and reaching its end completes one pass of the search.
+        /// The search order starts at 4800 and tries 2400 last. baud_rate_index indexes into this
+        /// array, and reaching its end completes one pass of the search.
         /// </summary>
         private static int[] com_baud = { 4800, 9600, 19200, 38400, 57600, 115200, 2400 };
 
@@ -35,9 +35,9 @@ namespace TWCv1_0_0
         private static bool start_timer = true;
         private static bool found_baud_rate = false;
 
-        private static int baud_rate = 0;
-        private static String str_found_baud_rate = "";
-        private static int repeat_found_dolar = 0;
+        private static int baud_rate_index = 0;
+        private static String search_received_text = "";
+        private static int repeat_found_dollar = 0;
         public static int repeat_found_baud_rate = 0;
         private static int MAX_NUMBER_TRY_FOUND_BAUD_RATE = 5;
         private static int MAX_TERMINAL_LINES = 16;
@@ -65,8 +65,8 @@ namespace TWCv1_0_0
                         ComPort = new SerialPort();
 
                     ComPort.PortName = com_port;
-                    // On the first call baud_rate is 0, so the search starts at 4800.
-                    ComPort.BaudRate = com_baud[baud_rate];
+                    // On the first call baud_rate_index is 0, so the search starts at 4800.
+                    ComPort.BaudRate = com_baud[baud_rate_index];
                     ComPort.DataBits = 8;
                     ComPort.StopBits = StopBits.One;
                     ComPort.Handshake = Handshake.None;
@@ -167,7 +167,7 @@ namespace TWCv1_0_0
                     MainForm._MainForm.AddComItem(ports[i]);
                 }
                 while (i != ports.GetUpperBound(0));
-                /// Sor an array of strings.
+                /// Sort an array of strings.
                 Array.Sort(ports);
                 /// Set COM ports list.
                 MainForm._MainForm.SetCOMPcbox = ports[0];
@@ -239,7 +239,7 @@ namespace TWCv1_0_0
                     content = ComPort.ReadExisting();
                     // Output Data to listViewMessage.
                     if (content != String.Empty && main_form_closed == false)
-                        MainForm._MainForm.BeginInvoke(new SetDataCallback(ReceivedDataCallbackFindBaudeRate), new object[] { content });
+                        MainForm._MainForm.BeginInvoke(new SetDataCallback(ReceivedDataCallbackFindBaudRate), new object[] { content });
                 }
                 else
                 {
@@ -278,30 +278,30 @@ namespace TWCv1_0_0
                 // If a '$' was seen in the data gathered since the last tick, the current baud
                 // rate is held for up to 5 more ticks before moving on. This gives a partly
                 // readable device time to answer the version request.
-                int indexOf = str_found_baud_rate.IndexOf('$');
+                int dollar_index = search_received_text.IndexOf('$');
 
                 // The parse is queued to the UI thread before the '$' check below uses
-                // str_found_baud_rate. That check therefore sees the text as it was before this
+                // search_received_text. That check therefore sees the text as it was before this
                 // tick's parse clears it.
-                MainForm._MainForm.BeginInvoke(new SetBaudRateCallbackVoid(ComCallbackFindBaudeRate));
+                MainForm._MainForm.BeginInvoke(new SetBaudRateCallbackVoid(ComCallbackFindBaudRate));
 
                 // The counter goes 1..5 while '$' keeps appearing, then falls back to 0. At 0 the
                 // baud rate advances, so even a stream of '$' without a valid reply cannot pin the
                 // search to one rate forever.
-                if (indexOf >= 0 && repeat_found_dolar < 5)
-                    repeat_found_dolar++;
+                if (dollar_index >= 0 && repeat_found_dollar < 5)
+                    repeat_found_dollar++;
                 else
-                    repeat_found_dolar = 0;
+                    repeat_found_dollar = 0;
 
                 // The baud rate index only moves while the counter is 0 and no rate has been
                 // found.
-                if (repeat_found_dolar == 0 && found_baud_rate == false) baud_rate++;
+                if (repeat_found_dollar == 0 && found_baud_rate == false) baud_rate_index++;
                 // Wrapping past the last entry of com_baud counts one full pass. With 7 rates and
                 // MAX_NUMBER_TRY_FOUND_BAUD_RATE = 5, the search gives up after about 35 rate
                 // changes, roughly 17.5 s at 500 ms per tick when no '$' holds it.
-                if (baud_rate >= com_baud.Length)
+                if (baud_rate_index >= com_baud.Length)
                 {
-                    baud_rate = 0;
+                    baud_rate_index = 0;
                     repeat_found_baud_rate++;
                 }
 
@@ -311,12 +311,12 @@ namespace TWCv1_0_0
                 ComPort.DiscardInBuffer();
                 // The port speed is changed only after both buffers are discarded, so bytes
                 // received at the old rate are not mixed into the new rate's data.
-                if (repeat_found_dolar == 0 && found_baud_rate == false)
-                    ComPort.BaudRate = com_baud[baud_rate];
+                if (repeat_found_dollar == 0 && found_baud_rate == false)
+                    ComPort.BaudRate = com_baud[baud_rate_index];
 
                 if (repeat_found_baud_rate >= MAX_NUMBER_TRY_FOUND_BAUD_RATE)
                 {
-                    MaximumNumTryFindBoudRate();
+                    MaximumNumTryFindBaudRate();
                     return;
                 }
             }
@@ -359,7 +359,7 @@ namespace TWCv1_0_0
             if (ComPort.IsOpen == true)/// Handshake: request hardware and software version.
                 ComPort.Write(Send_Command.READ_HW_SW_V + getChecksum(Send_Command.READ_HW_SW_V) + "\r\n");
         }
-        private static void MaximumNumTryFindBoudRate()
+        private static void MaximumNumTryFindBaudRate()
         {
             repeat_found_baud_rate = 0;
             Close();
@@ -383,20 +383,20 @@ namespace TWCv1_0_0
         /// It is therefore necessary to avoid cross-thread operation exceptions. 
         /// Because communication and control operate on different threads
         /// </summary> 
-        public static void ComCallbackFindBaudeRate()
+        public static void ComCallbackFindBaudRate()
         {
-            set_text_main_terminal(">" + com_baud[baud_rate].ToString() + "<", true, false);
+            set_text_main_terminal(">" + com_baud[baud_rate_index].ToString() + "<", true, false);
 
-            set_text_main_terminal(str_found_baud_rate, true, false);
+            set_text_main_terminal(search_received_text, true, false);
 
             clear_main_terminal();
 
             // The accumulated text is split on "\r\n", so a reply cut across two timer ticks fails
-            // the checksum in both halves. Line 360 then discards the buffer, so such a reply is
-            // lost rather than completed later.
-            String[] packets = str_found_baud_rate.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+            // the checksum in both halves. The end of this method then discards the buffer, so such
+            // a reply is lost rather than completed later.
+            String[] packets = search_received_text.Split(new String[] { "\r\n" }, StringSplitOptions.None);
 
-            String _header = "", _payload = "", _crc = "", ver = "", form_name = "", hw_ver = "";
+            String _header = "", _payload = "", _crc = "", hw_ver = "", sw_name = "", sw_ver = "";
 
             foreach (string packet in packets)
             {
@@ -412,13 +412,13 @@ namespace TWCv1_0_0
                     words = _payload.Split(new char[] { ',' });
 
                     // The handshake reply is taken as exactly four comma-separated fields;
-                    // words[0] is skipped. With any other count, ver, form_name and hw_ver stay
+                    // words[0] is skipped. With any other count, hw_ver, sw_name and sw_ver stay
                     // empty, and StartTWC opens no form and leaves the main form shown.
                     if (words.Length - 1 == 3)
                     {
-                        ver = words[1];
-                        form_name = words[2];
-                        hw_ver = words[3];
+                        hw_ver = words[1];
+                        sw_name = words[2];
+                        sw_ver = words[3];
                     }
 
                     // main_form_closed is set by StartTWC. This guard makes sure only the first
@@ -427,25 +427,23 @@ namespace TWCv1_0_0
                     if (main_form_closed == false)
                     {
                         TimerFoundBaudRate.Enabled = false;
-                        str_found_baud_rate = "";
+                        search_received_text = "";
                         found_baud_rate = true;
                         
                         set_text_main_terminal("FOUND", true, false);
                         
-                        // The arguments are passed as (ver, form_name, hw_ver) to parameters named
-                        // (HWv, Swname, SWv). So words[1] is shown after "HW" and words[3] after
-                        // "SW" in the form title.
-                        StartTWC(ver, form_name, hw_ver);
+                        // words[1] is shown after "HW" and words[3] after "SW" in the form title.
+                        StartTWC(hw_ver, sw_name, sw_ver);
                     }
                 }
             }
             // The buffer is cleared on every tick whether or not anything matched, so each tick
             // checks only what arrived since the previous one.
-            str_found_baud_rate = "";            
+            search_received_text = "";            
         }
-        public static void ReceivedDataCallbackFindBaudeRate(string packet)
+        public static void ReceivedDataCallbackFindBaudRate(string packet)
         {
-            str_found_baud_rate += packet;
+            search_received_text += packet;
         }
         /// <summary>
         /// Splits "HDR,payload*CC" into its parts. The header runs up to the first ',' and the
@@ -454,13 +452,13 @@ namespace TWCv1_0_0
         /// </summary>
         public static void parsepacket(string packet, ref string _header, ref string _payload, ref string _crc)
         {
-            int index_median = packet.IndexOf(',');            
+            int index_comma = packet.IndexOf(',');            
             // A packet without a comma leaves all three ref values unchanged. Callers reusing the
             // same variables in a loop therefore keep the previous packet's values.
-            if (index_median > -1)
+            if (index_comma > -1)
             {
-                _header = packet.Substring(0, index_median);
-                String temp = packet.Substring(index_median + 1);
+                _header = packet.Substring(0, index_comma);
+                String temp = packet.Substring(index_comma + 1);
                 int index_asterisk = temp.IndexOf('*');
                 int index_new_line = temp.IndexOf("\r");
                 if (index_asterisk > -1)
@@ -479,17 +477,17 @@ namespace TWCv1_0_0
         public static void received_action(string _header, string _payload, string _crc, string packet)
         {            
                         
-            String first_digit_first_filed = "";
-            String first_digit = "";
-            // first_digit_first_filed holds the first four payload characters, such as "3,10".
-            // first_digit holds three, such as "3,1". The two-digit filter fields 10..15 are
-            // tested first because "3,10" also starts with "3,1".
+            String two_digit_field_prefix = "";
+            String one_digit_field_prefix = "";
+            // two_digit_field_prefix holds the first four payload characters, such as "3,10", and
+            // one_digit_field_prefix holds three, such as "3,1". The two-digit filter fields 10..15
+            // are tested first because "3,10" also starts with "3,1".
             if (_payload.Length >= 5)
-                first_digit_first_filed = _payload.Substring(0, 4);
+                two_digit_field_prefix = _payload.Substring(0, 4);
             if (_payload.Length >= 4)
-                first_digit = _payload.Substring(0, 3);
+                one_digit_field_prefix = _payload.Substring(0, 3);
 
-            if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,10"))
+            if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,10"))
             {
                 // The filter value follows the "3,NN," prefix of 5 characters; for fields 1..9 the
                 // prefix "3,N," is 4. These branches call the MUX form only, so they are expected
@@ -497,72 +495,72 @@ namespace TWCv1_0_0
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter10(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,11"))
+            else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,11"))
             {
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter11(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,12"))
+            else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,12"))
             {
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter12(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,13"))
+            else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,13"))
             {
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter13(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,14"))
+            else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,14"))
             {
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter14(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit_first_filed.Equals("3,15"))
+            else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,15"))
             {
                 String temp =  _payload.Substring(5, _payload.Length-5);
                 HW1_0_2bformob.SetFilter15(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,1"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,1"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter1(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,2"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,2"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter2(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,3"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,3"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter3(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,4"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,4"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter4(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,5"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,5"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter5(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,6"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,6"))
             {
                 String temp =  _payload.Substring(4, _payload.Length-4);
                 HW1_0_2bformob.SetFilter6(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,7"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,7"))
             {
                 String temp = _payload.Substring(4, _payload.Length - 4);
                 HW1_0_2bformob.SetFilter7(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,8"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,8"))
             {
                 String temp = _payload.Substring(4, _payload.Length - 4);
                 HW1_0_2bformob.SetFilter8(temp);
             }
-            else if (_header.Equals("$EXCNF") && first_digit.Equals("3,9"))
+            else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,9"))
             {
                 String temp = _payload.Substring(4, _payload.Length - 4);
                 HW1_0_2bformob.SetFilter9(temp);
@@ -573,11 +571,11 @@ namespace TWCv1_0_0
                 // The lookup key is the reply as it appeared on the wire without the checksum, for
                 // example "$EXCNF,1,5,1*". It runs only when the received checksum matches, so a
                 // corrupted reply changes no setting.
-                String HQ_rData = _header + "," + _payload + "*";
-                if (getChecksum(HQ_rData).Equals(_crc))
+                String sentence = _header + "," + _payload + "*";
+                if (getChecksum(sentence).Equals(_crc))
                 {                    
-                    if (commands_actions.ContainsKey(HQ_rData))
-                        commands_actions[HQ_rData]();
+                    if (commands_actions.ContainsKey(sentence))
+                        commands_actions[sentence]();
                 }
             }
             else
@@ -594,7 +592,7 @@ namespace TWCv1_0_0
                             {
                                 if (_header[5].Equals('R'))
                                 {
-                                    String HQ = _header + "," + _payload + "*";
+                                    String sentence = _header + "," + _payload + "*";
                                     String[] words = _payload.Split(new char[] { ',' });
 
                                     if (words.Length >= 4)
@@ -607,7 +605,7 @@ namespace TWCv1_0_0
                                             // order gyrocompass, GPS, wind, system.
                                             SetSystemStatus(words[0], words[1], words[2], words[3]);
                                         }
-                                        else if (getChecksum(HQ).Equals(_crc))
+                                        else if (getChecksum(sentence).Equals(_crc))
                                         {
                                             SetSystemStatus(words[0], words[1], words[2], words[3]);
                                         }
