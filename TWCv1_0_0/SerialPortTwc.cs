@@ -77,7 +77,7 @@ namespace TWCv1_0_0
                 }
                 catch (Exception e)
                 {
-                    System.Windows.Forms.MessageBox.Show(e.Message.ToString(), "NDCU Configuration Tool");
+                    System.Windows.Forms.MessageBox.Show(e.Message, "NDCU Configuration Tool");
                     return false;
                 }
 
@@ -147,14 +147,13 @@ namespace TWCv1_0_0
         /// </summary>
         public static void GetComPorts()
         {
-            String[] ports = null;
             int i = -1;
 
             /// Clear all Items.
             MainForm._MainForm.ClearComItems();
             // GetPortNames can return an empty array. ports[0] then throws, and the catch reports
             // that no COM port was found.
-            ports = SerialPort.GetPortNames();
+            String[] ports = SerialPort.GetPortNames();
 
             try
             {
@@ -261,11 +260,10 @@ namespace TWCv1_0_0
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 // Read errors, for example a timeout in ReadLine or a port closed during a read,
                 // are swallowed here so the serial event thread keeps running.
-                exception.ToString();
             }
         }
         /// <summary>
@@ -332,7 +330,7 @@ namespace TWCv1_0_0
                     // On a failed reopen the state returns to SearchBaudRate, but the port is
                     // still closed. No branch below acts until Start is called again.
                     com_baud_rate_state = StateBaudRateSearch.SearchBaudRate;
-                    System.Windows.Forms.MessageBox.Show(e1.Message.ToString(), "NDCU Configuration Tool");
+                    System.Windows.Forms.MessageBox.Show(e1.Message, "NDCU Configuration Tool");
                     MainForm._MainForm.BeginInvoke(new SetBaudRateCallbackVoid(ClearButtonConnection));
                     return;
                 }
@@ -407,9 +405,7 @@ namespace TWCv1_0_0
                 // Noise read at a wrong baud rate therefore never matches.
                 if (_header.Equals("$EXCNF") && getChecksum(_header + "," + _payload + "*").Equals(_crc))
                 {
-                    String[] words = null;
-
-                    words = _payload.Split(new char[] { ',' });
+                    String[] words = _payload.Split(new char[] { ',' });
 
                     // The handshake reply is taken as exactly four comma-separated fields;
                     // words[0] is skipped. With any other count, hw_ver, sw_name and sw_ver stay
@@ -492,78 +488,63 @@ namespace TWCv1_0_0
                 // The filter value follows the "3,NN," prefix of 5 characters; for fields 1..9 the
                 // prefix "3,N," is 4. These branches call the MUX form only, so they are expected
                 // only while that form is open.
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter10(temp);
+                HW1_0_2bformob.SetFilter10(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,11"))
             {
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter11(temp);
+                HW1_0_2bformob.SetFilter11(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,12"))
             {
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter12(temp);
+                HW1_0_2bformob.SetFilter12(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,13"))
             {
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter13(temp);
+                HW1_0_2bformob.SetFilter13(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,14"))
             {
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter14(temp);
+                HW1_0_2bformob.SetFilter14(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && two_digit_field_prefix.Equals("3,15"))
             {
-                String temp =  _payload.Substring(5, _payload.Length-5);
-                HW1_0_2bformob.SetFilter15(temp);
+                HW1_0_2bformob.SetFilter15(_payload.Substring(5, _payload.Length-5));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,1"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter1(temp);
+                HW1_0_2bformob.SetFilter1(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,2"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter2(temp);
+                HW1_0_2bformob.SetFilter2(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,3"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter3(temp);
+                HW1_0_2bformob.SetFilter3(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,4"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter4(temp);
+                HW1_0_2bformob.SetFilter4(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,5"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter5(temp);
+                HW1_0_2bformob.SetFilter5(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,6"))
             {
-                String temp =  _payload.Substring(4, _payload.Length-4);
-                HW1_0_2bformob.SetFilter6(temp);
+                HW1_0_2bformob.SetFilter6(_payload.Substring(4, _payload.Length-4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,7"))
             {
-                String temp = _payload.Substring(4, _payload.Length - 4);
-                HW1_0_2bformob.SetFilter7(temp);
+                HW1_0_2bformob.SetFilter7(_payload.Substring(4, _payload.Length - 4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,8"))
             {
-                String temp = _payload.Substring(4, _payload.Length - 4);
-                HW1_0_2bformob.SetFilter8(temp);
+                HW1_0_2bformob.SetFilter8(_payload.Substring(4, _payload.Length - 4));
             }
             else if (_header.Equals("$EXCNF") && one_digit_field_prefix.Equals("3,9"))
             {
-                String temp = _payload.Substring(4, _payload.Length - 4);
-                HW1_0_2bformob.SetFilter9(temp);
+                HW1_0_2bformob.SetFilter9(_payload.Substring(4, _payload.Length - 4));
             }
 
             if (_header.Equals("$EXCNF"))
@@ -655,11 +636,10 @@ namespace TWCv1_0_0
         public static void ReceivedDataCallback_1_0_2b(string packet)
         {
             string _header = "", _payload = "", _crc = "";
-            string data = packet;
 
             parsepacket(packet, ref _header, ref _payload, ref _crc);
 
-            received_action(_header, _payload, _crc, data);
+            received_action(_header, _payload, _crc, packet);
 
             show_form_receive(_header, _payload, _crc);
         }
@@ -671,11 +651,10 @@ namespace TWCv1_0_0
         public static void ReceivedDataCallback_1_0_2c(string packet)
         {
             string _header = "", _payload = "", _crc = "";
-            string data = packet;
 
             parsepacket(packet, ref _header, ref _payload, ref _crc);
 
-            received_action(_header, _payload, _crc, data);
+            received_action(_header, _payload, _crc, packet);
 
             show_form_receive(_header, _payload, _crc);
         }
