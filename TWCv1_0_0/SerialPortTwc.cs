@@ -81,13 +81,11 @@ namespace TWCv1_0_0
                     return false;
                 }
 
-                // The interval set through the constructor is overwritten to 500 ms just below.
-                // The timer runs on a thread-pool thread, so all UI work in its handler goes
-                // through BeginInvoke.
-                TimerFoundBaudRate = new Timer(0.5);
+                // The timer ticks every 500 ms on a thread-pool thread, so all UI work in its handler
+                // goes through BeginInvoke.
+                TimerFoundBaudRate = new Timer(500);
 
                 TimerFoundBaudRate.Elapsed += new ElapsedEventHandler(OnTimerFoundBaudRateElapsed);
-                TimerFoundBaudRate.Interval = 500;
                 TimerFoundBaudRate.Enabled = true;
 
                 MainForm._MainForm.SetConnectionlbl = "Establishing connection please wait...";
