@@ -8,6 +8,10 @@
  *   written has gone out on the line. Without it, a program that writes, closes and at once
  *   reopens its port at another speed and discards its output (as a baud-rate change does) may
  *   discard or re-speed bytes the other side has not read yet.
+ * - lets a write to a terminal that another thread is writing to wait its turn, as on a Windows
+ *   serial port. Linux refuses it with EAGAIN, since Mono opens the port non-blocking, and
+ *   SerialPort.Write then throws. Without it, when two threads write at once (as Default settings
+ *   on a MUX unit does), the thread whose write is refused ends and its other commands are lost.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -48,4 +52,16 @@ int close(int fd)
     if (isatty(fd))
         usleep(50000);
     return real_close(fd);
+}
+
+ssize_t write(int fd, const void *buffer, size_t count)
+{
+    static ssize_t (*real_write)(int, const void *, size_t);
+    ssize_t result;
+
+    if (real_write == NULL)
+        real_write = (ssize_t (*)(int, const void *, size_t))dlsym(RTLD_NEXT, "write");
+    while ((result = real_write(fd, buffer, count)) == -1 && errno == EAGAIN && isatty(fd))
+        usleep(1000);
+    return result;
 }
